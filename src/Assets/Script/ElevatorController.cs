@@ -1,0 +1,220 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+[RequireComponent(typeof(AudioSource))]
+public class ElevatorController : MonoBehaviour
+{
+    enum States
+    {
+        goingUP,
+        stayUP,
+        goingDOWN,
+        stayDOWN
+    }
+
+    enum DStates
+    {
+        goingUP,
+        stayUP,
+        goingDOWN,
+        stayDOWN
+    }
+
+    [SerializeField] private GameObject Door;
+    [SerializeField] private float building_height;
+
+    public bool AT_TOP;
+    public bool DOOR_AT_TOP;
+
+    private AudioSource AS;
+    public bool OPERATE;
+    public Text text;
+    public GameObject block;
+
+    private Vector3 UPposition;
+    private Vector3 DOWNposition;
+    private Vector3 doorUPposition;
+    private Vector3 doorDOWNposition;
+    private float d;
+    private float e;
+    States current;
+    DStates Dcurrent;
+
+    void Start()
+    {
+        AS = GetComponent<AudioSource>();
+        text.gameObject.SetActive(false);
+
+        if (AT_TOP)
+        {
+            current = States.stayUP;
+            UPposition = transform.position;
+            DOWNposition = transform.position;
+            DOWNposition.y -= building_height;
+        }
+        else
+        {
+            current = States.stayDOWN;
+            UPposition = transform.position;
+            DOWNposition = transform.position;
+            UPposition.y += building_height;
+
+        }
+
+        if (DOOR_AT_TOP)
+        {
+            Dcurrent = DStates.stayUP;
+            doorUPposition = Door.transform.position;
+            doorDOWNposition = Door.transform.position;
+            doorUPposition.y = doorUPposition.y + 7.5f;
+            Door.transform.position = doorUPposition;
+
+        }
+        else
+        {
+            Dcurrent = DStates.stayDOWN;
+            doorUPposition = Door.transform.position;
+            doorDOWNposition = Door.transform.position;
+            doorUPposition.y = doorUPposition.y + 7.5f;
+        }
+    }
+
+    void FixedUpdate()
+    {
+        if (OPERATE)
+        {
+            switch (current)
+            {
+                case States.goingUP:
+                    d += .01f;
+                    transform.position = Vector3.Lerp(DOWNposition, UPposition, d);
+                    if (d >= 1)
+                    {
+                        d = 0;
+                        current = States.stayUP;
+                    }
+                    break;
+
+
+                case States.stayUP:
+                    if (Input.GetKeyDown(KeyCode.L) && Dcurrent == DStates.stayDOWN)
+                    {
+                        current = States.goingDOWN;
+                    }
+                    break;
+
+
+                case States.goingDOWN:
+                    d += .01f;
+                    transform.position = Vector3.Lerp(UPposition, DOWNposition, d);
+                    if (d >= 1)
+                    {
+                        d = 0;
+                        current = States.stayDOWN;
+                    }
+                    break;
+
+
+                case States.stayDOWN:
+                    if (Input.GetKeyDown(KeyCode.L) && Dcurrent == DStates.stayDOWN)
+                    {
+                        current = States.goingUP;
+                    }
+                    break;
+            }
+
+            switch (Dcurrent)
+            {
+                case DStates.goingUP:
+                    e += .01f;
+                    Door.transform.position = Vector3.Lerp(doorDOWNposition, doorUPposition, e);
+                    if (e >= 1)
+                    {
+                        e = 0;
+                        Dcurrent = DStates.stayUP;
+                    }
+                    break;
+
+
+                case DStates.stayUP:
+                    if (Input.GetKeyDown(KeyCode.M))
+                    {
+                        if (current == States.stayUP || current == States.stayDOWN)
+                        {
+                            Dcurrent = DStates.goingDOWN;
+                        }
+                    }
+                    DoorLocation();
+                    break;
+
+
+                case DStates.goingDOWN:
+                    e += .01f;
+                    Door.transform.position = Vector3.Lerp(doorUPposition, doorDOWNposition, e);
+                    if (e >= 1)
+                    {
+                        e = 0;
+                        Dcurrent = DStates.stayDOWN;
+                        current = States.goingUP;
+                    }
+                    break;
+
+
+                case DStates.stayDOWN:
+                    if (Input.GetKeyDown(KeyCode.M))
+                    {
+                        if (current == States.stayUP || current == States.stayDOWN)
+                        {
+                            Dcurrent = DStates.goingUP;
+                        }
+                    }
+                    DoorLocation();
+                    break;
+            }
+        }
+    }
+
+    void DoorLocation()
+    {
+        if (Dcurrent == DStates.stayDOWN)
+        {
+            doorUPposition = Door.transform.position;
+            doorDOWNposition = Door.transform.position;
+            doorUPposition.y = doorUPposition.y + 7.5f;
+        }
+
+        if (Dcurrent == DStates.stayUP)
+        {
+            doorUPposition = Door.transform.position;
+            doorDOWNposition = Door.transform.position;
+            doorDOWNposition.y = doorDOWNposition.y - 7.5f;
+        }
+
+    }
+
+    void OnTriggerStay(Collider other)
+    {
+        //When the door is up and the lift is down the door can be open
+        if (Dcurrent != DStates.goingDOWN && current != States.goingUP && current != States.stayUP)
+        {
+            if (other.tag == "Player1" || other.tag == "Player")
+            {
+                text.text = "Press [E] to operate";
+                text.gameObject.SetActive(true);
+                if (Input.GetKeyDown(KeyCode.E))
+                {
+                    AS.Play();
+                    Dcurrent = DStates.goingDOWN;
+                    text.gameObject.SetActive(false);
+                    block.SetActive(true);
+                }
+            }
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        text.gameObject.SetActive(false);
+    }
+}

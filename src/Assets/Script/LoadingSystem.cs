@@ -1,0 +1,62 @@
+using UnityEngine;
+
+public class LoadingSystem : MonoBehaviour
+{
+    public GameObject player;
+    private PlayerHealth health;
+    private PlayerController controller;
+    private PlayerShooting Guns;
+
+    public GameObject[] pos;
+
+    public GameObject[] room;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        player = GameObject.FindGameObjectWithTag("Player1");
+
+        room[(PlayerPrefs.GetInt("RM"))].gameObject.SetActive(true);
+        player.transform.position = pos[(PlayerPrefs.GetInt("RM"))].transform.position;
+        player.transform.rotation = pos[(PlayerPrefs.GetInt("RM"))].transform.rotation;
+        if (PlayerPrefs.GetInt("RM") != 0)
+        {
+            health = player.gameObject.GetComponentInChildren<PlayerHealth>();
+            controller = player.gameObject.GetComponentInChildren<PlayerController>();
+            Guns = player.gameObject.GetComponentInChildren<PlayerShooting>();
+
+            if (PlayerPrefs.GetInt("KGet") == 1)
+            {
+                player.GetComponent<Player_Inventory>().SetKey_Get(true);
+            }
+            else
+            {
+                player.GetComponent<Player_Inventory>().SetKey_Get(false);
+            }
+            health.healthLevel = PlayerPrefs.GetInt("HPLV");
+
+            controller.exp = PlayerPrefs.GetInt("exp");
+            controller.materials = PlayerPrefs.GetInt("mat");
+            controller.speedLevel = PlayerPrefs.GetInt("SpLV");
+            controller.staminaLevel = PlayerPrefs.GetInt("StaLV");
+            controller.startingSpeed = PlayerPrefs.GetFloat("StSp");
+            controller.startingStamina = PlayerPrefs.GetFloat("StSta");
+
+            for (int i = 0; i < 4; i++)
+            {
+                GunScript guns = Guns.gunClone[i].GetComponent<GunScript>();
+                guns.clipLevel = PlayerPrefs.GetInt("Gun" + i + "ClipLV");
+                guns.reloadLevel = PlayerPrefs.GetInt("Gun" + i + "ReLV");
+                guns.fireLevel = PlayerPrefs.GetInt("Gun" + i + "FireLV");
+
+                guns.Current_ammo_inside_Magazine = PlayerPrefs.GetInt("Gun" + i + "CurAMO");
+                guns.Magazine_Max_Capacity = PlayerPrefs.GetInt("Gun" + i + "MagMAX");
+                guns.Total_bullet = PlayerPrefs.GetInt("Gun" + i + "TotAMO");
+                guns.bullet_Max_Capacity = PlayerPrefs.GetInt("Gun" + i + "AMOMAX");
+
+                guns.Reloading_time = PlayerPrefs.GetFloat("Gun" + i + "ReTm");
+                guns.shooting_rate = PlayerPrefs.GetFloat("Gun" + i + "ShoTm");
+            }
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class door_control : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject Door;
+    private bool open_the_door;
+    private AudioSource AS;
+    public Text text;
+    public AudioClip open;
+    public AudioClip locked;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        AS = GetComponent<AudioSource>();
+        text.gameObject.SetActive(false);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (open_the_door)
+        {
+            if (Door.transform.rotation.eulerAngles.y > 180)
+            {
+                Door.transform.Rotate(Vector3.down * Time.deltaTime * 100);
+            }
+        }
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (!open_the_door && (other.tag == "Player1" || other.tag == "Player"))//Using trigger controller when the player1 or player trigger the door
+        {
+            text.gameObject.SetActive(true);
+            if (other.gameObject.tag == "Player1" && !other.GetComponent<Player_Inventory>().GetKey_Get())
+            {
+                AS.clip = locked;
+                AS.Play();
+                text.text = ("Key required");
+            }
+        }
+    }
+
+    void OnTriggerStay(Collider other)
+    {
+        if (!open_the_door && (other.tag == "Player1" || other.tag == "Player"))
+        {
+            text.gameObject.SetActive(true);
+            if (other.gameObject.tag == "Player1" && other.GetComponent<Player_Inventory>().GetKey_Get())
+            {
+                text.text = ("Press [E] to open");
+                if (Input.GetKeyDown(KeyCode.E))
+                {
+                    open_the_door = true;
+                    AS.clip = open;
+                    AS.Play();
+                    text.text = ("Door opened");
+                    other.GetComponent<Player_Inventory>().SetKey_Get(false);
+                }
+            }
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        text.gameObject.SetActive(false);
+    }
+}

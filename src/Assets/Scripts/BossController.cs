@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public enum BossState {
+    MeleeAttack,
+    BuffEnemies,
+    JumpAttack,
+    Stunned
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class newGame : MonoBehaviour {
+
+	public void NewGame () {
+        PlayerPrefs.SetInt("RM", 0);
+	}
+}
