@@ -34,6 +34,7 @@ public static class Scenes
     {
         GameObject g = Obj(name, 0, 0, parent, active: active);
         g.transform.localPosition = local;
+        g.transform.localRotation = Quaternion.identity;
         return g;
     }
 
@@ -49,7 +50,7 @@ public static class Scenes
     static GameObject Zone(string name, float x, float z, float size = 4, Object parent = null, bool active = true)
     {
         GameObject g = Obj(name, x, z, parent, active: active);
-        Box(g, size, 2, true);
+        Box(g, size, 1, true);
         return g;
     }
 
@@ -220,10 +221,11 @@ public static class Scenes
     static GameObject Enemy(string name, float x, float z, bool reach, bool active = false, Object parent = null)
     {
         GameObject e = Obj(name, x, z, parent, "Body", active);
+        e.transform.rotation = Quaternion.Euler(0, 180, 0);
         e.layer = 13;
         Box(e, 1, 2, false);
         if (reach) Box(e, 3, 2, true);
-        e.AddComponent<NavMeshAgent>();
+        e.AddComponent<NavMeshAgent>().stoppingDistance = 1.5f;
         e.AddComponent<Animator>();
         Audio(e);
         e.AddComponent<EnemyHealth>().health = 100;
@@ -341,7 +343,7 @@ public static class Scenes
             Gun("Pistol", prefabs, 12, 48, 1.5f, 0.3f, 20),
             Gun("Shotgun", prefabs, 6, 24, 2f, 0.8f, 50),
             Gun("SubmachineGun 1", prefabs, 30, 120, 2f, 0.1f, 10),
-            Gun("Sniper", prefabs, 5, 20, 3f, 1.5f, 100),
+            Gun("Sniper", prefabs, 4, 20, 3f, 1.5f, 100),
         };
         GameObject grenade = Obj("Grenade", 0, 0, prefabs);
         grenade.AddComponent<Rigidbody>();
@@ -536,7 +538,7 @@ public static class Scenes
         roar.roarClip = Clip("roar", 2);
         roar.Buff = Particles("Buff", roarer);
         roar.attack = Child("Sonic Hit Box", roarer, Vector3.zero);
-        Box(roar.attack, 8, 2, true);
+        Box(roar.attack, 20, 2, true);
         var sonic = roar.attack.AddComponent<SonicDamage>();
         sonic.part = roar.Rings[0];
         sonic.AiDamage = 15;
@@ -551,7 +553,7 @@ public static class Scenes
         spit.roarClip = Clip("spit");
         spit.mask = 1;
         spit.Buff = Particles("Buff", spitter);
-        spit.attack = Child("Acid", spitter, new Vector3(0, 0, 4.5f));
+        spit.attack = Child("Acid", spitter, new Vector3(0, 0, 4));
         spit.attack.AddComponent<BoxCollider>().isTrigger = true;
         spit.attack.GetComponent<BoxCollider>().size = new Vector3(2, 2, 8);
         spit.attack.GetComponent<BoxCollider>().center = new Vector3(0, 1, 0);

@@ -63,9 +63,9 @@ public class CombatTests
     {
         NewGame();
         Do("press T", "press T", "press T", "wait 1");
-        for (int shot = 0; shot < 5; shot++) Do("press Mouse0", "wait 1.5");
-        Assert.Equal(5, Gun.Current_ammo_inside_Magazine);
-        Assert.Equal(15, Gun.Total_bullet);
+        for (int shot = 0; shot < 4; shot++) Do("press Mouse0", "wait 1.5");
+        Assert.Equal(4, Gun.Current_ammo_inside_Magazine);
+        Assert.Equal(16, Gun.Total_bullet);
     }
 
     [Fact]

@@ -153,10 +153,11 @@ namespace UnityEngine
 
 namespace UnityEngine.AI
 {
-    // Walks straight at its speed towards its destination.
+    // Walks straight at its speed towards its destination, up to its stopping distance.
     public class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;
+        public float stoppingDistance;
         public bool isStopped;
         Vector3? destination;
 
@@ -173,7 +174,8 @@ namespace UnityEngine.AI
             float step = speed * Time.deltaTime;
             if (way.magnitude < 1e-4f || step <= 0) return;
             transform.rotation = Quaternion.LookRotation(way);
-            transform.position += way.magnitude <= step ? way : way.normalized * step;
+            step = Math.Min(step, way.magnitude - stoppingDistance);
+            if (step > 0) transform.position += way.normalized * step;
         }
     }
 }

@@ -43,14 +43,14 @@ public class GunScript : MonoBehaviour
         PlayerShooting.isReloading = true;
         StartCoroutine(PlayAud(reloadClip));
         
-        if (Total_bullet >= Magazine_Max_Capacity){
+        if (Total_bullet >= Magazine_Max_Capacity - Current_ammo_inside_Magazine){
             Total_bullet -= (Magazine_Max_Capacity - Current_ammo_inside_Magazine);
             Current_ammo_inside_Magazine = Magazine_Max_Capacity;
 
         }
         else{
-            Current_ammo_inside_Magazine = Total_bullet;
-            Total_bullet -= Current_ammo_inside_Magazine;
+            Current_ammo_inside_Magazine += Total_bullet;
+            Total_bullet = 0;
         }
 
     }
