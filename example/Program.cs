@@ -68,6 +68,7 @@ public static class Host
             default:
                 return "not a command here: " + line.Trim();
         }
+        if (Engine.QuitRequested) return "the game has quit";
         if (Engine.SceneName != scene)
         {
             Run(1);
@@ -112,7 +113,8 @@ public static class Host
             if (g.GetComponent<Canvas>() is Canvas canvas && Shown(canvas)) lines.Add("canvas " + g.name);
             if (g.GetComponent<Text>() is Text text && Shown(text)) lines.Add("text " + g.name + ": " + text.text);
             if (g.GetComponent<Slider>() is Slider slider && Shown(slider)) lines.Add(FormattableString.Invariant($"slider {g.name}: {slider.value:0.##}/{slider.maxValue:0.##}"));
-            if (g.GetComponent<Image>() is Image image && Shown(image)) lines.Add("image " + g.name);
+            if (g.GetComponent<Image>() is Image image && Shown(image))
+                lines.Add("image " + g.name + (g.transform.position.y != 0 ? FormattableString.Invariant($": raised {g.transform.position.y:0.#}") : ""));
             if (g.GetComponent<Button>() is Button button && Shown(button)) lines.Add("button " + g.name);
         }
         return lines;

@@ -50,7 +50,7 @@ public class CombatTests
         Do("scroll -1");
         Sees("text Ammo: 12/46");
         Do("scroll 1", "scroll 1", "scroll 1");
-        Assert.Equal("Sniper(Clone)", Gun.name);
+        Assert.Equal("Sniper(Clone)", Gun.gameObject.name);
 
         Slider bossBar = Get<BossHealth>("Boss").healthSlider;
         Do("axis Vertical -1", "wait 1.5", "axis Vertical 0", "press Mouse0");

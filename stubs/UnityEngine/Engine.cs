@@ -99,7 +99,6 @@ namespace UnityEngine
                 else d.obj.destroyed = true;
             }
             objects.RemoveAll(g => g.destroyed);
-            Input.EndFrame();
 
             if (pendingScene != null) { string scene = pendingScene; pendingScene = null; Load(scene); }
         }
@@ -164,8 +163,6 @@ namespace UnityEngine
             down.UnionWith(queued); queued.Clear();
             mouseScrollDelta = new Vector2(0, queuedScroll); queuedScroll = 0;
         }
-
-        internal static void EndFrame() { }
 
         internal static void Clear() { queued.Clear(); down.Clear(); up.Clear(); axes.Clear(); queuedScroll = 0; mouseScrollDelta = default; }
     }
