@@ -98,7 +98,7 @@ public class CombatTests
         Do("goto Melee Zone", "wait 2.5", "press Space");
         EnemyHealth enemy = Get<EnemyHealth>("Melee Enemy");
         Assert.InRange(Controller.StaminaSlider.value, 100, 101);
-        Do("wait 1");
-        Assert.False(enemy);
+        Do("wait 1.5");
+        Assert.Equal(130, enemy.health);
     }
 }

@@ -147,7 +147,7 @@ public class PlayerShooting : MonoBehaviour
         {
             MeleeTimer += Time.deltaTime;
             
-            if (MeleeTimer > 0.5f )
+            if (MeleeTimer > 0.5f && MeleeTimer - Time.deltaTime <= 0.5f)
             {
                 float x = Screen.width / 2;
                 float y = Screen.height / 2;
