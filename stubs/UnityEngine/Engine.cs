@@ -24,11 +24,16 @@ namespace UnityEngine
         public static void Register(string scene, Action build) => builders[scene] = build;
         public static bool HasScene(string scene) => builders.ContainsKey(scene);
 
-        // Destroys every object and builds the named scene at once.
-        public static void Load(string scene)
+        static void Clear()
         {
             foreach (GameObject g in objects) g.destroyed = true;
             objects.Clear(); destroys.Clear(); coroutines.Clear(); touching.Clear();
+        }
+
+        // Destroys every object and builds the named scene at once.
+        public static void Load(string scene)
+        {
+            Clear();
             SceneName = scene;
             builders[scene]();
         }
@@ -36,8 +41,7 @@ namespace UnityEngine
         // Clears everything the stand-in keeps between runs: objects, time, input, saved settings.
         public static void Reset()
         {
-            foreach (GameObject g in objects) g.destroyed = true;
-            objects.Clear(); destroys.Clear(); coroutines.Clear(); touching.Clear();
+            Clear();
             pendingScene = null; SceneName = null; QuitRequested = false;
             Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
             Input.Clear(); PlayerPrefs.values.Clear(); AudioListener.volume = 1;
@@ -95,7 +99,11 @@ namespace UnityEngine
             foreach (var d in destroys.Where(d => d.at <= Time.time).ToList())
             {
                 destroys.Remove(d);
-                if (d.obj is GameObject g) foreach (GameObject part in g.Tree().ToList()) part.destroyed = true;
+                if (d.obj is GameObject g)
+                {
+                    foreach (GameObject part in g.Tree().ToList()) part.destroyed = true;
+                    g.transform.SetParentRaw(null);
+                }
                 else d.obj.destroyed = true;
             }
             objects.RemoveAll(g => g.destroyed);

@@ -105,8 +105,9 @@ namespace UnityEngine
             rect.gameObject = this;
             rect.localPosition = old.localPosition;
             rect.localRotation = old.localRotation;
-            rect.parent = old.parent;
-            if (old.parent != null) old.parent.children.Remove(old);
+            Transform parent = old.parent;
+            old.SetParentRaw(null);
+            rect.SetParentRaw(parent);
             foreach (Transform child in old.children.ToList()) child.SetParentRaw(rect);
             components[components.IndexOf(old)] = rect;
             transform = rect;
