@@ -15,11 +15,9 @@ public class EnemyTests
     public void WokenEnemyChasesAndAttacksInItsOwnWay(string zone, double seconds, float health)
     {
         NewGame();
-        Do("goto " + zone, FormattableString("wait {0}", seconds));
+        Do("goto " + zone, "wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture));
         Assert.Equal(health, Health);
     }
-
-    static string FormattableString(string format, double value) => string.Format(System.Globalization.CultureInfo.InvariantCulture, format, value);
 
     [Fact]
     public void ExploderBlowsUpRoarerPushesInvisibleFadesAndSpitterLeavesAcid()
