@@ -28,6 +28,10 @@ public static class Scenes
         return g;
     }
 
+    // Sets a private [SerializeField] field, as the inspector does.
+    static void Serialized(object script, string field, object value) =>
+        script.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(script, value);
+
     static Transform Place(Object o) => o is GameObject g ? g.transform : ((Component)o).transform;
 
     static GameObject Child(string name, Object parent, Vector3 local, bool active = true)
@@ -478,8 +482,8 @@ public static class Scenes
         elevator.block = Obj("Elevator Block", 160, -3, active: false);
         elevator.OPERATE = true;
         elevator.DOOR_AT_TOP = true;
-        typeof(ElevatorController).GetField("Door", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(elevator, Obj("Elevator Door", 160, 3));
-        typeof(ElevatorController).GetField("building_height", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(elevator, 10f);
+        Serialized(elevator, "Door", Obj("Elevator Door", 160, 3));
+        Serialized(elevator, "building_height", 10f);
 
         var roomLight = Obj("Room Light", 190, 0).AddComponent<Light>();
         Teleport("Teleport", 170, loading.pos[1], room1, room0, roomLight, teleportBar);
@@ -581,7 +585,7 @@ public static class Scenes
         control.bossHP = bossHealth.healthSlider;
         control.room1 = bossRoom;
         control.room2 = openRoom;
-        control.bossmusic = Audio(Obj("Boss Music", 0, 110), "boss theme");
+        control.bossmusic = Audio(Obj("Boss Music", 0, 110));
         control.bossmusic.clip = Clip("boss theme", 120);
         var sinking = openRoom.AddComponent<bossroom>();
         sinking.pillars = GameObject.Find("Pillars");
@@ -602,7 +606,7 @@ public static class Scenes
         GameObject door = Obj(name + " Panel", x, 2);
         door.transform.rotation = Quaternion.Euler(0, angle, 0);
         var script = zone.AddComponent<T>();
-        typeof(T).GetField("Door", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(script, door);
+        Serialized(script, "Door", door);
         return script;
     }
 
