@@ -20,7 +20,6 @@ namespace UnityEngine
         public bool isPlaying => clip != null && Time.time >= startsAt && Time.time < startsAt + clip.length;
         public void Play() => startsAt = Time.time;
         public void PlayDelayed(float delay) => startsAt = Time.time + delay;
-        public void Stop() => startsAt = float.MaxValue;
     }
 
     public struct AnimatorStateInfo

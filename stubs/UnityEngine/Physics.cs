@@ -74,7 +74,7 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity;
+        Vector3 velocity;
 
         public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 
