@@ -13,6 +13,8 @@ public class LevelTests
         Sees("text Prompt: Key required");
         Do("press E", "wait 1");
         Assert.Equal(270, GameObject.Find("Locked Door Panel").transform.eulerAngles.y, 0);
+        Do("goto Side Door");
+        Sees("text Prompt: Key required");
 
         Do("goto Key Stand", "press E");
         Sees("text Prompt: You got the Key");

@@ -125,14 +125,14 @@ namespace UnityEngine
             var before = Engine.touching.ToList();
             Engine.touching.Clear();
             Engine.touching.AddRange(now);
+            foreach (var (a, b) in before)
+                if (a && b && !now.Any(p => p.Item1.gameObject == a.gameObject && p.Item2.gameObject == b.gameObject))
+                    Tell(a, b, "OnTriggerExit");
             foreach (var (a, b) in now)
             {
                 bool stay = before.Any(p => p.Item1.gameObject == a.gameObject && p.Item2.gameObject == b.gameObject);
                 Tell(a, b, stay ? "OnTriggerStay" : "OnTriggerEnter");
             }
-            foreach (var (a, b) in before)
-                if (a && b && !now.Any(p => p.Item1.gameObject == a.gameObject && p.Item2.gameObject == b.gameObject))
-                    Tell(a, b, "OnTriggerExit");
         }
 
         static void Tell(Collider a, Collider b, string message)
