@@ -154,7 +154,9 @@ public static class Scenes
         defaults.audioSlider = Slider("Volume", menu, 0, 1, 0.75f);
         defaults.bgmSlider = Slider("Music", menu, 0, 1, 0.75f);
         defaults.MSen = Slider("Mouse Sensitivity", menu, 0.1f, 10, 2.5f);
-        defaults.audioSlider.onValueChanged.AddListener(v => audio.SetVolume(defaults.audioSlider));
+        AudioSource music = Audio(new GameObject("Menu Music"), "Menu Music");
+        music.Play();
+        defaults.audioSlider.onValueChanged.AddListener(v => { audio.SetVolume(defaults.audioSlider); audio.SetMain(music); });
         defaults.bgmSlider.onValueChanged.AddListener(v => audio.SetBGM(defaults.bgmSlider));
         defaults.MSen.onValueChanged.AddListener(v => audio.SetMSen(defaults.MSen));
         Button("Defaults", menu, defaults.DefaultSettings);

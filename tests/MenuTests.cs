@@ -29,6 +29,7 @@ public class MenuTests
         Assert.Equal(0.3f, PlayerPrefs.GetFloat("Volume"));
         Assert.Equal(0.2f, PlayerPrefs.GetFloat("BGM"));
         Assert.Equal(5f, PlayerPrefs.GetFloat("MSen"));
+        Assert.Equal(0.3f, Get<AudioSource>("Menu Music").volume);
 
         Do("click New Game", "wait 0.5", "axis Mouse X 2", "axis Mouse X 0");
         Assert.Equal(0.3f, AudioListener.volume);
