@@ -38,7 +38,8 @@ public static class Host
         {
             case "press" when Enum.TryParse(arg, true, out KeyCode key):
                 Input.Press(key);
-                Run(2);
+                // down one frame, up the next, and one more: a press kept for the next physics step shows then
+                Run(3);
                 break;
             case "axis" when Split(arg, out string axis, out float value):
                 Input.SetAxis(axis, value);

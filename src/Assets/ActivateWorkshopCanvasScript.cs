@@ -5,6 +5,8 @@ public class ActivateWorkshopCanvasScript : MonoBehaviour
 {
     public PauseScript pause;
     public Text text;
+    private bool pressE;
+    private bool stepE;
 
     // Start is called before the first frame update
     void Start()
@@ -15,6 +17,14 @@ public class ActivateWorkshopCanvasScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
+    }
+
+    void FixedUpdate()
+    {
+        stepE = pressE;
+        pressE = false;
     }
 
     //go to workshop and upgrade weapons
@@ -22,7 +32,7 @@ public class ActivateWorkshopCanvasScript : MonoBehaviour
         if(other.tag == "Player1"){
             text.gameObject.SetActive(true);
             text.text = "Press [E] to upgrade weapon";
-            if(Input.GetKeyDown(KeyCode.E)){
+            if(stepE){
                 pause.Workshop();
                 text.gameObject.SetActive(false);
             }

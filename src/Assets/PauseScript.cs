@@ -21,6 +21,8 @@ public class PauseScript : MonoBehaviour
     private bool controls = false;
     private UnityEngine.UI.Text exp;
     private UnityEngine.UI.Text materials;
+    private bool pressE = false;
+    private bool stepE = false;
 
     // Start is called before the first frame update
     void Start()
@@ -31,6 +33,8 @@ public class PauseScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
 
         //maintains the return from workshop canvas
         if(newBack){
@@ -173,10 +177,15 @@ public class PauseScript : MonoBehaviour
         }
     }
 
+    void FixedUpdate(){
+        stepE = pressE;
+        pressE = false;
+    }
+
     //workshop
     void OnTriggerStay(Collider other){
         if(other.tag == "Workshop table"){
-            if(Input.GetKeyDown(KeyCode.E)){
+            if(stepE){
                 Workshop();
             }
         }

@@ -40,6 +40,8 @@ public class ElevatorController : MonoBehaviour
     private float e;
     States current;
     DStates Dcurrent;
+    private bool pressL, pressM, pressE;
+    private bool stepL, stepM, stepE;
 
     void Start()
     {
@@ -80,8 +82,20 @@ public class ElevatorController : MonoBehaviour
         }
     }
 
+    void Update()
+    {
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressL = Time.timeScale > 0 && (pressL || Input.GetKeyDown(KeyCode.L));
+        pressM = Time.timeScale > 0 && (pressM || Input.GetKeyDown(KeyCode.M));
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
+    }
+
     void FixedUpdate()
     {
+        stepL = pressL;
+        stepM = pressM;
+        stepE = pressE;
+        pressL = pressM = pressE = false;
         if (OPERATE)
         {
             switch (current)
@@ -98,7 +112,7 @@ public class ElevatorController : MonoBehaviour
 
 
                 case States.stayUP:
-                    if (Input.GetKeyDown(KeyCode.L) && Dcurrent == DStates.stayDOWN)
+                    if (stepL && Dcurrent == DStates.stayDOWN)
                     {
                         current = States.goingDOWN;
                     }
@@ -117,7 +131,7 @@ public class ElevatorController : MonoBehaviour
 
 
                 case States.stayDOWN:
-                    if (Input.GetKeyDown(KeyCode.L) && Dcurrent == DStates.stayDOWN)
+                    if (stepL && Dcurrent == DStates.stayDOWN)
                     {
                         current = States.goingUP;
                     }
@@ -138,7 +152,7 @@ public class ElevatorController : MonoBehaviour
 
 
                 case DStates.stayUP:
-                    if (Input.GetKeyDown(KeyCode.M))
+                    if (stepM)
                     {
                         if (current == States.stayUP || current == States.stayDOWN)
                         {
@@ -162,7 +176,7 @@ public class ElevatorController : MonoBehaviour
 
 
                 case DStates.stayDOWN:
-                    if (Input.GetKeyDown(KeyCode.M))
+                    if (stepM)
                     {
                         if (current == States.stayUP || current == States.stayDOWN)
                         {
@@ -202,7 +216,7 @@ public class ElevatorController : MonoBehaviour
             {
                 text.text = "Press [E] to operate";
                 text.gameObject.SetActive(true);
-                if (Input.GetKeyDown(KeyCode.E))
+                if (stepE)
                 {
                     AS.Play();
                     Dcurrent = DStates.goingDOWN;

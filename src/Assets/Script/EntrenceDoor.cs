@@ -10,6 +10,8 @@ public class EntrenceDoor : MonoBehaviour
     public GameObject drag;
     float speed = 50;
     private float timer = 2.5f;
+    private bool pressE;
+    private bool stepE;
 
     // Start is called before the first frame update
     void Start()
@@ -20,6 +22,9 @@ public class EntrenceDoor : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
+
         if (operating == true)
         {
             text.gameObject.SetActive(false);
@@ -45,6 +50,12 @@ public class EntrenceDoor : MonoBehaviour
     }
 
 
+    void FixedUpdate()
+    {
+        stepE = pressE;
+        pressE = false;
+    }
+
     void OnTriggerStay(Collider other)
     {
         if (other.tag == "Player")
@@ -53,7 +64,7 @@ public class EntrenceDoor : MonoBehaviour
             text.gameObject.SetActive(true);
             if (operating == false)
             {
-                if (Input.GetKeyDown(KeyCode.E))
+                if (stepE)
                 {
                     text.gameObject.SetActive(false);
                     operating = true;

@@ -4,9 +4,23 @@ using UnityEngine.UI;
 public class RefillAmmo : MonoBehaviour
 {
     public Text text;
+    private bool pressE;
+    private bool stepE;
     void Start()
     {
         text.gameObject.SetActive(false);
+    }
+
+    void Update()
+    {
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
+    }
+
+    void FixedUpdate()
+    {
+        stepE = pressE;
+        pressE = false;
     }
 
     void OnTriggerStay(Collider other)
@@ -15,7 +29,7 @@ public class RefillAmmo : MonoBehaviour
         {
             text.gameObject.SetActive(true);
             text.text = "Press [E] to refill ammo";
-            if (Input.GetKeyDown(KeyCode.E))
+            if (stepE)
             {
                 other.GetComponent<PlayerShooting>().MaxAmmoAll();
                 text.gameObject.SetActive(false);

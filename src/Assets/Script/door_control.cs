@@ -11,6 +11,8 @@ public class door_control : MonoBehaviour
     public Text text;
     public AudioClip open;
     public AudioClip locked;
+    private bool pressE;
+    private bool stepE;
 
     // Start is called before the first frame update
     void Start()
@@ -22,6 +24,9 @@ public class door_control : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
+
         if (open_the_door)
         {
             if (Door.transform.rotation.eulerAngles.y > 180)
@@ -29,6 +34,12 @@ public class door_control : MonoBehaviour
                 Door.transform.Rotate(Vector3.down * Time.deltaTime * 100);
             }
         }
+    }
+
+    void FixedUpdate()
+    {
+        stepE = pressE;
+        pressE = false;
     }
 
     void OnTriggerEnter(Collider other)
@@ -53,7 +64,7 @@ public class door_control : MonoBehaviour
             if (other.gameObject.tag == "Player1" && other.GetComponent<Player_Inventory>().GetKey_Get())
             {
                 text.text = ("Press [E] to open");
-                if (Input.GetKeyDown(KeyCode.E))
+                if (stepE)
                 {
                     open_the_door = true;
                     AS.clip = open;

@@ -9,6 +9,8 @@ public class door_control2 : MonoBehaviour
     public Text text;
     public AudioClip open;
     public AudioClip locked;
+    private bool pressE;
+    private bool stepE;
 
     void Start()
     {
@@ -18,6 +20,9 @@ public class door_control2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
+
         if (open_the_door)
         {
             if (Door.transform.rotation.eulerAngles.y > 30)
@@ -25,6 +30,12 @@ public class door_control2 : MonoBehaviour
                 Door.transform.Rotate(Vector3.down * Time.deltaTime * 100);
             }
         }     
+    }
+
+    void FixedUpdate()
+    {
+        stepE = pressE;
+        pressE = false;
     }
 
     void OnTriggerEnter(Collider other)
@@ -42,7 +53,7 @@ public class door_control2 : MonoBehaviour
         {
             text.gameObject.SetActive(true);
             text.text = ("Press [E] to open");
-            if (Input.GetKeyDown(KeyCode.E))
+            if (stepE)
             {
                 open_the_door = true;
                 text.text = ("Door opened");

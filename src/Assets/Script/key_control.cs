@@ -5,10 +5,24 @@ public class key_control : MonoBehaviour
 {
     public GameObject Key;
     public Text text;
+    private bool pressE;
+    private bool stepE;
 
     void Start()
     {
         text.gameObject.SetActive(false);
+    }
+
+    void Update()
+    {
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
+    }
+
+    void FixedUpdate()
+    {
+        stepE = pressE;
+        pressE = false;
     }
 
     void OnTriggerStay(Collider other)
@@ -19,7 +33,7 @@ public class key_control : MonoBehaviour
             if (!other.GetComponent<Player_Inventory>().GetKey_Get())
             {
                 text.text = ("Press [E] to grab the key");
-                if (Input.GetKeyDown(KeyCode.E))
+                if (stepE)
                 {
                     other.gameObject.GetComponent<Player_Inventory>().SetKey_Get(true);
                     Key.gameObject.SetActive(false);

@@ -7,6 +7,8 @@ public class switchController : MonoBehaviour
     public GameObject wall;
     public GameObject spawner;
     private bool used;
+    private bool pressE;
+    private bool stepE;
 
     // Start is called before the first frame update
     void Start()
@@ -17,7 +19,14 @@ public class switchController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        //a key pressed in a frame with no physics step is kept for the next step
+        pressE = Time.timeScale > 0 && (pressE || Input.GetKeyDown(KeyCode.E));
+    }
+
+    void FixedUpdate()
+    {
+        stepE = pressE;
+        pressE = false;
     }
 
     void OnTriggerStay(Collider other)
@@ -28,7 +37,7 @@ public class switchController : MonoBehaviour
             {
                 text.text = "Press [E] to operate";
                 text.gameObject.SetActive(true);
-                if (Input.GetKeyDown(KeyCode.E))
+                if (stepE)
                 {
                     transform.Translate(0f, -1f, 1f);
                     transform.Rotate(60f, 0f, 0f);
