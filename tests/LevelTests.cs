@@ -28,13 +28,15 @@ public class LevelTests
         Assert.InRange(GameObject.Find("Locked Door Panel").transform.eulerAngles.y, 175, 180);
         Assert.False(Get<Player_Inventory>("Player1").GetKey_Get());
 
+        Do("goto Melee Zone");
+        GameObject.Find("Melee Enemy").transform.position = GameObject.Find("Touch Key").transform.position;
+        Do("wait 1");
+        Assert.True(GameObject.Find("Touch Key"));
         Do("goto Touch Key", "wait 1");
         Assert.True(Get<Player_Inventory>("Player1").GetKey_Get());
         Assert.False(GameObject.Find("Touch Key"));
-        Do("goto Side Door", "wait 0.1", "press E", "wait 1");
+        Do("goto Side Door", "wait 0.1", "press E", "goto Closing Door", "wait 1");
         Assert.InRange(GameObject.Find("Side Door Panel").transform.eulerAngles.y, 25, 30);
-
-        Do("goto Closing Door", "wait 1");
         Assert.InRange(GameObject.Find("Closing Door Panel").transform.eulerAngles.y, 0, 5);
     }
 

@@ -83,6 +83,8 @@ public class PlayerTests
         Sees("canvas Inventory");
         Do("press I");
         Sees("canvas HUD");
+        Do("press I", "press P", "press Mouse0");
+        Sees("text Ammo: 11/48");
     }
 
     [Fact]

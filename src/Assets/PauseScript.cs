@@ -94,6 +94,8 @@ public class PauseScript : MonoBehaviour
                 back = false;
                 controlScheme.enabled = false;
 				controls = false;
+                player.GetComponent<PlayerHealth>().enabled = true;
+                player.GetComponent<PlayerShooting>().enabled = true;
             }
 
             //when inventory is not active, able to press [I] to open inventory

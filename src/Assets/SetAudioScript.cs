@@ -6,7 +6,7 @@ public class SetAudioScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        PlayerPrefs.SetFloat("MSen", 2.5f);
+        PlayerPrefs.SetFloat("MSen", PlayerPrefs.GetFloat("MSen", 2.5f));
     }
 
     // Update is called once per frame

@@ -64,6 +64,9 @@ public class SpawnerScript : MonoBehaviour
                     clonedPart = Instantiate(Effect, locations[i].transform.position, transform.rotation);
                     Instantiate(Enemy, locations[i].transform.position, transform.rotation);
                     Destroy(clonedPart.gameObject, 4f);
+                    if(limitOfSpawnedEnemies && --enemiesLeftToSpawn == 0){
+                        break;
+                    }
                     }
                 }else{
                     clonedPart = Instantiate(Effect, locations[makeIndex].transform.position, transform.rotation);
@@ -72,7 +75,7 @@ public class SpawnerScript : MonoBehaviour
                 }
 
                 //one less enemies to spawn
-                if(limitOfSpawnedEnemies){
+                if(limitOfSpawnedEnemies && !asynchronous){
                     enemiesLeftToSpawn--;
                 }
                 states = SpawnStates.Spawned;

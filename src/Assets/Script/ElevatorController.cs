@@ -170,7 +170,10 @@ public class ElevatorController : MonoBehaviour
                     {
                         e = 0;
                         Dcurrent = DStates.stayDOWN;
-                        current = States.goingUP;
+                        if (current == States.stayDOWN)
+                        {
+                            current = States.goingUP;
+                        }
                     }
                     break;
 

@@ -20,7 +20,10 @@ public class bossroomcontrol : MonoBehaviour //Control when the pillars will sta
 
     private void OnTriggerEnter(Collider other)
     {
-        bossHP.gameObject.SetActive(true);
-        bossmusic.Play();
+        if (other.tag == "Player1" && !bossmusic.isPlaying)
+        {
+            bossHP.gameObject.SetActive(true);
+            bossmusic.Play();
+        }
     }
 }

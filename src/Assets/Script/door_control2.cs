@@ -65,7 +65,7 @@ public class door_control2 : MonoBehaviour
     void OnTriggerExit(Collider other)
     {
         text.gameObject.SetActive(false);
-        if (other.tag == "Player1" && open_the_door)
+        if (other.tag == "Player1" && open_the_door && Door.transform.rotation.eulerAngles.y <= 30)
         {
             GetComponent<door_control2>().enabled = false;
         }

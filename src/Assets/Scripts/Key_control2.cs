@@ -15,15 +15,13 @@ public class Key_control2 : MonoBehaviour
 
     }
 
-    private void OnTriggerStay(Collider other)
+    private void OnTriggerEnter(Collider other)
     {
-        GetComponent<AudioSource>().Play();
-
         if (other.tag == "Player1")
         {
+            GetComponent<AudioSource>().Play();
             other.gameObject.GetComponent<Player_Inventory>().SetKey_Get(true);
+            Destroy(gameObject, 0.5f);
         }
-
-        Destroy(gameObject, 0.5f);
     }
 }

@@ -230,6 +230,12 @@ public class GE_Elementals_Demo : MonoBehaviour
 
         m_Category.text = m_CategoryName;
 
+        if (m_CurrentCategory.Length == 0)
+        {
+            m_Particle.text = "(0/0)";
+            return;
+        }
+
         if (m_CurrentParticleIndex >= m_CurrentCategory.Length)
         {
             m_CurrentParticleIndex = 0;
