@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 using static Play;
 
@@ -33,7 +34,9 @@ public class EnemyTests
         NewGame();
         Do("goto Invisible Zone", "wait 2");
         Assert.Equal(0.1f, Get<InvisibleAttack>("Invisible Enemy").alpha.color.a, 2);
-        Do("wait 8");
+        Do("wait 0.5");
+        Assert.False(Get<AudioSource>("Invisible Enemy").isPlaying);
+        Do("wait 7.5");
         Assert.Equal(1, Get<InvisibleAttack>("Invisible Enemy").alpha.color.a);
     }
 
@@ -41,14 +44,18 @@ public class EnemyTests
     public void LeaderBuffsTheOthersForTwentySeconds()
     {
         NewGame();
-        Do("goto Melee Zone", "goto Range Zone", "goto Leader Zone", "wait 0.1");
+        Do("goto Invisible Zone", "wait 3", "goto Melee Zone", "goto Range Zone", "goto Roar Zone", "goto Spit Zone", "goto Leader Zone", "wait 0.1");
         MeleeAttack melee = Get<MeleeAttack>("Melee Enemy");
         Assert.Equal(20, melee.AiDamage);
         Assert.Equal(5.5f, melee.nav.speed);
+        Assert.Equal(6, Get<NavMeshAgent>("Invisible Enemy").speed);
         Assert.True(melee.Buff.isPlaying);
-        Do("wait 20");
+        Do("goto Boss Room Entrance", "wait 20");
         Assert.Equal(10, melee.AiDamage);
         Assert.False(melee.Buff.isPlaying);
+        foreach (string enemy in new[] { "Melee Enemy", "Range Enemy", "Roar Enemy", "Spit Enemy" })
+            Assert.Equal(3.5f, Get<NavMeshAgent>(enemy).speed);
+        Assert.Equal(4, Get<NavMeshAgent>("Invisible Enemy").speed);
     }
 
     [Fact]

@@ -73,7 +73,7 @@ public class SpitAttack : MonoBehaviour
 
             isBuffed = false;
             attack.gameObject.GetComponent<AcidDamage>().AiDamage = attack.gameObject.GetComponent<AcidDamage>().AiDamage / 2;
-            nav.speed = nav.speed - 1;
+            nav.speed = nav.speed - 2;
             Buff.Stop();
             
         }

@@ -52,7 +52,7 @@ public class ExplodeAttack : MonoBehaviour
         {
             isBuffed = false;
             AiDamage /= 2;
-            nav.speed -= 1;
+            nav.speed -= 2;
             Buff.Stop();
         }
     }

@@ -23,12 +23,14 @@ public class InvisibleAttack : MonoBehaviour
     public ParticleSystem Invisible;
     public ParticleSystem UnInvisible;
     bool isInvisible;
+    bool turningInvisible;
 
     public int navSpeed;
 
     bool isBuffed = false;
     public ParticleSystem Buff;
     float buffTimer;
+    float buffSpeed;
 
     public Material alpha;
 
@@ -75,8 +77,9 @@ public class InvisibleAttack : MonoBehaviour
                 anim.SetBool("isIdle", false);
                 anim.SetBool("TurningInvisible", true);
 
-                if (Invisible.isPlaying == false && isInvisible == false)
+                if (Invisible.isPlaying == false && isInvisible == false && turningInvisible == false)
                 {
+                    turningInvisible = true;
                     StartCoroutine(TurnInvisible());
                 }
             }
@@ -104,7 +107,7 @@ public class InvisibleAttack : MonoBehaviour
             }
 
 
-            if (inRange == false && anim.GetBool("isWalking") == false || anim.GetBool("isAttacking") == false)
+            if (inRange == false && (anim.GetBool("isWalking") == false || anim.GetBool("isAttacking") == true))
             {
                 anim.SetBool("isWalking", true);
                 anim.SetBool("isAttacking", false);
@@ -122,7 +125,7 @@ public class InvisibleAttack : MonoBehaviour
         {
             isBuffed = false;
             AiDamage /= 2;
-            nav.speed -= 1;
+            nav.speed -= buffSpeed;
             Buff.Stop();
         }
     }
@@ -174,6 +177,8 @@ public class InvisibleAttack : MonoBehaviour
 
         Invisible.Play();
         isInvisible = true;
+        turningInvisible = false;
+        alpha.shader = Shader.Find("Legacy Shaders/Transparent/Bumped Diffuse");
         alpha.color = after;
     }
 
@@ -200,7 +205,8 @@ public class InvisibleAttack : MonoBehaviour
         Buff.Play();
         AiDamage *= 2;
 
-        if (nav.speed != 0) { nav.speed += 2; }
+        buffSpeed = nav.speed != 0 ? 2 : 0;
+        nav.speed += buffSpeed;
         
     }
 }

@@ -60,7 +60,7 @@ public class MeleeAttack : MonoBehaviour
             }
         }
 
-        if (inRange == false && movement.GetBool("isWalking") == false || movement.GetBool("isAttacking") == false)
+        if (inRange == false && (movement.GetBool("isWalking") == false || movement.GetBool("isAttacking") == true))
         {
             
             movement.SetBool("isWalking", true);
@@ -76,7 +76,7 @@ public class MeleeAttack : MonoBehaviour
         {
             isBuffed = false;
             AiDamage /= 2;
-            nav.speed -= 1;
+            nav.speed -= 2;
             Buff.Stop();
         }
     }

@@ -115,7 +115,7 @@ public class RangeAttack : MonoBehaviour
         {
             isBuffed = false;
             attack.gameObject.GetComponent<FireBall>().AiDamage /= 2;
-            nav.speed -= 1;
+            nav.speed -= 2;
             Buff.Stop();
         }
     }

@@ -69,7 +69,7 @@ public class RoarAttack : MonoBehaviour
         {
             isBuffed = false;
             attack.gameObject.GetComponent<SonicDamage>().AiDamage /= 2f;
-            nav.speed -= 1;
+            nav.speed -= 2;
             Buff.Stop();
         }
 
