@@ -99,5 +99,9 @@ public class CombatTests
         Assert.InRange(Controller.StaminaSlider.value, 100, 101);
         Do("wait 1.5");
         Assert.Equal(130, enemy.health);
+
+        GameObject.Find("Player1").transform.position = new Vector3(0, 0, 113);
+        Do("wait 1", "press Space", "wait 1");
+        Assert.Equal(280, Get<BossHealth>("Boss").healthSlider.value);
     }
 }

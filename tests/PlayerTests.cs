@@ -108,6 +108,8 @@ public class PlayerTests
 
         Do("press Alpha1", "goto Trap Teleport", "wait 1.2", "wait 2.5");
         Assert.Equal(200, Health);
+        Do("wait 2.5");
+        Assert.Equal(198, Health);
         Do("press Alpha2", "goto Melee Zone", "press Mouse0");
         Assert.Equal(110, Get<EnemyHealth>("Melee Enemy").health);
         Do("goto Start Position", "press Alpha3", "axis Vertical 1", "wait 1");

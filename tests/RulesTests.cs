@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The rules the jobs rest on: enemy health, acid, gun upgrades and reloading.
+// The rules the jobs rest on: enemy health, the sniper on a key enemy, acid, gun upgrades and reloading.
 public class RulesTests
 {
     [Fact]
@@ -21,6 +21,17 @@ public class RulesTests
         Assert.False(enemy);
         Assert.Equal(3, Controller.exp);
         Assert.Equal("Exp Left: 3", Controller.currExp.text);
+    }
+
+    [Fact]
+    public void SniperHitsAKeyEnemysBodyOnce()
+    {
+        NewGame();
+        Do("press T", "press T", "press T", "goto Melee Zone", "wait 1.5");
+        GameObject enemy = GameObject.Find("Melee Enemy");
+        enemy.tag = "KeyEnemy";
+        Do("press Mouse0");
+        Assert.Equal(50, enemy.GetComponent<EnemyHealth>().health);
     }
 
     [Fact]

@@ -109,7 +109,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask) =>
             Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
 
-        public static RaycastHit[] RaycastAll(Ray ray) => Hits(ray, float.MaxValue, ~0).ToArray();
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => Hits(ray, maxDistance, layerMask).ToArray();
 
         // Objects whose boxes overlap, one of the two a trigger, get Enter, then Stay each frame, then Exit.
         internal static void Triggers()

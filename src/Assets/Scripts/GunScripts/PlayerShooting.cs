@@ -161,7 +161,11 @@ public class PlayerShooting : MonoBehaviour
 					{
                         if (hit.distance <= 1.5f)
                         {
-                            if (rage)
+                            if (hit.collider.tag == "Boss")
+                            {
+                                hit.collider.gameObject.GetComponent<BossHealth>().TakeDamage(rage ? gunScript.Damage * 2 : gunScript.Damage);
+                            }
+                            else if (rage)
                             {
                                 hit.collider.gameObject.GetComponent<EnemyHealth>().TakeDamage(gunScript.Damage * 2);
                             }
@@ -444,7 +448,7 @@ public class PlayerShooting : MonoBehaviour
         RaycastHit[] hit;
         Ray ray = Camera.main.ScreenPointToRay(new Vector3(x, y));
 
-        hit = Physics.RaycastAll(ray);
+        hit = Physics.RaycastAll(ray, Mathf.Infinity, mask);
 
         for (int i = 0; i < hit.Length; ++i)
         {
@@ -473,7 +477,7 @@ public class PlayerShooting : MonoBehaviour
 
             }
 
-            if (hit[i].collider.tag == "Head" || hit[i].collider.tag == "KeyEnemy")
+            if (hit[i].collider.tag == "Head")
             {
                 if (rage)
                 {

@@ -54,6 +54,7 @@ public class PlayerController : MonoBehaviour
    void Start()
    {
        AudioListener.volume = PlayerPrefs.GetFloat("Volume");
+       mouseSensitivity = PlayerPrefs.GetFloat("MSen", mouseSensitivity);
        stamina = startingStamina;
         StaminaSlider.maxValue = startingStamina;
         StaminaSlider.value = stamina;
@@ -79,10 +80,10 @@ public class PlayerController : MonoBehaviour
        StaminaSlider.value = stamina;
 
         if (!PauseScript.isPaused) {
-            float rotLeftRight = Input.GetAxis("Mouse X") * PlayerPrefs.GetFloat("MSen");
+            float rotLeftRight = Input.GetAxis("Mouse X") * mouseSensitivity;
             playerBase.transform.Rotate(0, rotLeftRight,0);
 
-            verticalRotation -= Input.GetAxis("Mouse Y") * PlayerPrefs.GetFloat("MSen");
+            verticalRotation -= Input.GetAxis("Mouse Y") * mouseSensitivity;
             verticalRotation = Mathf.Clamp(verticalRotation, -upDownRange, upDownRange - 20);
             transform.localRotation = Quaternion.Euler(verticalRotation, 0, 0);
         }

@@ -109,15 +109,15 @@ public class PlayerHealth : MonoBehaviour
     
 
     public void TakeDamage(float damage){
-        if (!invincible){
+        if (!invincible && !dead){
             damageImage.color = flashColor;
             health -= damage;
             healthSlider.value = health;
+            aud.clip = Damageclip;
+            aud.Play();
             if (health <= 0f){
                 Die();
             }
-            aud.clip = Damageclip;
-            aud.Play();
 
         }    
     }
@@ -149,7 +149,7 @@ public class PlayerHealth : MonoBehaviour
         if (GetComponent<PlayerController>().exp < 40 || healthLevel == 1){return;}
         if (healthLevel == 0){
             healthSlider.maxValue += 100f;
-            healthSlider.value = healthSlider.maxValue;
+            MaxHealth();
             healthLevel = 1;
             GetComponent<PlayerController>().setExp(40);
             healthConnector.enabled = true;
