@@ -40,8 +40,12 @@ public class ElevatorController : MonoBehaviour
     private float e;
     States current;
     DStates Dcurrent;
-    private bool pressL, pressM, pressE;
-    private bool stepL, stepM, stepE;
+    private bool pressL;
+    private bool pressM;
+    private bool pressE;
+    private bool stepL;
+    private bool stepM;
+    private bool stepE;
 
     void Start()
     {
