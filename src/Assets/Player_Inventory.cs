@@ -30,9 +30,9 @@ public class Player_Inventory : MonoBehaviour
 
     }
 
-    public void SetKey_Get(bool _b)
+    public void SetKey_Get(bool hasKey)
     {
-        Key_get = _b;
+        Key_get = hasKey;
     }
     public bool GetKey_Get()
     {

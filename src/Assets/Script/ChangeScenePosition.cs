@@ -12,7 +12,7 @@ public class ChangeScenePosition : MonoBehaviour
     public Slider progressSlider;
     private float timer;
 
-    GameObject[] b;
+    GameObject[] bodies;
 
     void Start()
     {
@@ -29,10 +29,10 @@ public class ChangeScenePosition : MonoBehaviour
 
             if (timer > 1)
             {
-                b = GameObject.FindGameObjectsWithTag("Body");
-                for (int i = 0; i < b.Length; i++)
+                bodies = GameObject.FindGameObjectsWithTag("Body");
+                for (int i = 0; i < bodies.Length; i++)
                 {
-                    Destroy(b[i]);
+                    Destroy(bodies[i]);
                 }
 
                 if (!traphouse)

@@ -27,7 +27,7 @@ public class ElevatorController : MonoBehaviour
     public bool AT_TOP;
     public bool DOOR_AT_TOP;
 
-    private AudioSource AS;
+    private AudioSource audioSource;
     public bool OPERATE;
     public Text text;
     public GameObject block;
@@ -36,8 +36,8 @@ public class ElevatorController : MonoBehaviour
     private Vector3 DOWNposition;
     private Vector3 doorUPposition;
     private Vector3 doorDOWNposition;
-    private float d;
-    private float e;
+    private float liftProgress;
+    private float doorProgress;
     States current;
     DStates Dcurrent;
     private bool pressL;
@@ -49,7 +49,7 @@ public class ElevatorController : MonoBehaviour
 
     void Start()
     {
-        AS = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
         text.gameObject.SetActive(false);
 
         if (AT_TOP)
@@ -105,11 +105,11 @@ public class ElevatorController : MonoBehaviour
             switch (current)
             {
                 case States.goingUP:
-                    d += .01f;
-                    transform.position = Vector3.Lerp(DOWNposition, UPposition, d);
-                    if (d >= 1)
+                    liftProgress += .01f;
+                    transform.position = Vector3.Lerp(DOWNposition, UPposition, liftProgress);
+                    if (liftProgress >= 1)
                     {
-                        d = 0;
+                        liftProgress = 0;
                         current = States.stayUP;
                     }
                     break;
@@ -124,11 +124,11 @@ public class ElevatorController : MonoBehaviour
 
 
                 case States.goingDOWN:
-                    d += .01f;
-                    transform.position = Vector3.Lerp(UPposition, DOWNposition, d);
-                    if (d >= 1)
+                    liftProgress += .01f;
+                    transform.position = Vector3.Lerp(UPposition, DOWNposition, liftProgress);
+                    if (liftProgress >= 1)
                     {
-                        d = 0;
+                        liftProgress = 0;
                         current = States.stayDOWN;
                     }
                     break;
@@ -145,11 +145,11 @@ public class ElevatorController : MonoBehaviour
             switch (Dcurrent)
             {
                 case DStates.goingUP:
-                    e += .01f;
-                    Door.transform.position = Vector3.Lerp(doorDOWNposition, doorUPposition, e);
-                    if (e >= 1)
+                    doorProgress += .01f;
+                    Door.transform.position = Vector3.Lerp(doorDOWNposition, doorUPposition, doorProgress);
+                    if (doorProgress >= 1)
                     {
-                        e = 0;
+                        doorProgress = 0;
                         Dcurrent = DStates.stayUP;
                     }
                     break;
@@ -168,11 +168,11 @@ public class ElevatorController : MonoBehaviour
 
 
                 case DStates.goingDOWN:
-                    e += .01f;
-                    Door.transform.position = Vector3.Lerp(doorUPposition, doorDOWNposition, e);
-                    if (e >= 1)
+                    doorProgress += .01f;
+                    Door.transform.position = Vector3.Lerp(doorUPposition, doorDOWNposition, doorProgress);
+                    if (doorProgress >= 1)
                     {
-                        e = 0;
+                        doorProgress = 0;
                         Dcurrent = DStates.stayDOWN;
                         if (current == States.stayDOWN)
                         {
@@ -225,7 +225,7 @@ public class ElevatorController : MonoBehaviour
                 text.gameObject.SetActive(true);
                 if (stepE)
                 {
-                    AS.Play();
+                    audioSource.Play();
                     Dcurrent = DStates.goingDOWN;
                     text.gameObject.SetActive(false);
                     block.SetActive(true);

@@ -3,7 +3,7 @@ using UnityEngine;
 public class KeyRoomScript : MonoBehaviour
 {
     public GameObject[] doors;
-    GameObject[] b;
+    GameObject[] bodies;
 
     void Start()
     {
@@ -12,8 +12,8 @@ public class KeyRoomScript : MonoBehaviour
 
     void Update()
     {
-        b = GameObject.FindGameObjectsWithTag("Body");//define all the gameObjects with tag body
-        if(b.Length > 0)
+        bodies = GameObject.FindGameObjectsWithTag("Body");//define all the gameObjects with tag body
+        if(bodies.Length > 0)
         {
             ReadyToGo(false);
         }
@@ -23,11 +23,11 @@ public class KeyRoomScript : MonoBehaviour
         }
     }
 
-    void ReadyToGo(bool b)//Set active game object control by KeyRoomScript script
+    void ReadyToGo(bool ready)//Set active game object control by KeyRoomScript script
     {
         for (int i = 0; i < doors.Length; i++)
         {
-            doors[i].SetActive(b);
+            doors[i].SetActive(ready);
         }
     }
 }

@@ -44,18 +44,18 @@ public class LoadingSystem : MonoBehaviour
 
             for (int i = 0; i < 4; i++)
             {
-                GunScript guns = Guns.gunClone[i].GetComponent<GunScript>();
-                guns.clipLevel = PlayerPrefs.GetInt("Gun" + i + "ClipLV");
-                guns.reloadLevel = PlayerPrefs.GetInt("Gun" + i + "ReLV");
-                guns.fireLevel = PlayerPrefs.GetInt("Gun" + i + "FireLV");
+                GunScript gun = Guns.gunClone[i].GetComponent<GunScript>();
+                gun.clipLevel = PlayerPrefs.GetInt("Gun" + i + "ClipLV");
+                gun.reloadLevel = PlayerPrefs.GetInt("Gun" + i + "ReLV");
+                gun.fireLevel = PlayerPrefs.GetInt("Gun" + i + "FireLV");
 
-                guns.Current_ammo_inside_Magazine = PlayerPrefs.GetInt("Gun" + i + "CurAMO");
-                guns.Magazine_Max_Capacity = PlayerPrefs.GetInt("Gun" + i + "MagMAX");
-                guns.Total_bullet = PlayerPrefs.GetInt("Gun" + i + "TotAMO");
-                guns.bullet_Max_Capacity = PlayerPrefs.GetInt("Gun" + i + "AMOMAX");
+                gun.Current_ammo_inside_Magazine = PlayerPrefs.GetInt("Gun" + i + "CurAMO");
+                gun.Magazine_Max_Capacity = PlayerPrefs.GetInt("Gun" + i + "MagMAX");
+                gun.Total_bullet = PlayerPrefs.GetInt("Gun" + i + "TotAMO");
+                gun.bullet_Max_Capacity = PlayerPrefs.GetInt("Gun" + i + "AMOMAX");
 
-                guns.Reloading_time = PlayerPrefs.GetFloat("Gun" + i + "ReTm");
-                guns.shooting_rate = PlayerPrefs.GetFloat("Gun" + i + "ShoTm");
+                gun.Reloading_time = PlayerPrefs.GetFloat("Gun" + i + "ReTm");
+                gun.shooting_rate = PlayerPrefs.GetFloat("Gun" + i + "ShoTm");
             }
         }
     }

@@ -7,7 +7,7 @@ public class door_control : MonoBehaviour
     [SerializeField]
     private GameObject Door;
     private bool open_the_door;
-    private AudioSource AS;
+    private AudioSource audioSource;
     public Text text;
     public AudioClip open;
     public AudioClip locked;
@@ -17,7 +17,7 @@ public class door_control : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        AS = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
         text.gameObject.SetActive(false);
     }
 
@@ -49,8 +49,8 @@ public class door_control : MonoBehaviour
             text.gameObject.SetActive(true);
             if (other.gameObject.tag == "Player1" && !other.GetComponent<Player_Inventory>().GetKey_Get())
             {
-                AS.clip = locked;
-                AS.Play();
+                audioSource.clip = locked;
+                audioSource.Play();
                 text.text = ("Key required");
             }
         }
@@ -67,8 +67,8 @@ public class door_control : MonoBehaviour
                 if (stepE)
                 {
                     open_the_door = true;
-                    AS.clip = open;
-                    AS.Play();
+                    audioSource.clip = open;
+                    audioSource.Play();
                     text.text = ("Door opened");
                     other.GetComponent<Player_Inventory>().SetKey_Get(false);
                 }

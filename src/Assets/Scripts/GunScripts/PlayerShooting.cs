@@ -22,8 +22,8 @@ public class PlayerShooting : MonoBehaviour
 
     public GameObject[] guns;
     public GameObject[] gunClone;
-    int[] ammoInCurrentGun1;
-    int[] ammoInCurrentGun2;
+    int[] magazineAmmo;
+    int[] totalAmmo;
 
     public static bool isReloading;
 
@@ -38,7 +38,7 @@ public class PlayerShooting : MonoBehaviour
 
 
     GunScript gunScript;
-    EnemyMovement enemyHealth;
+    EnemyMovement enemyMovement;
 
     bool isGranade;
     bool granadeGo;
@@ -75,8 +75,8 @@ public class PlayerShooting : MonoBehaviour
         VisibleHitmarker = Hitmarker.color;
         total_gun = guns.Length;
         gunClone = new GameObject[total_gun];
-        ammoInCurrentGun1 = new int[total_gun];
-        ammoInCurrentGun2 = new int[total_gun];
+        magazineAmmo = new int[total_gun];
+        totalAmmo = new int[total_gun];
         anim = GetComponent<Animator>();
         isReloading = false;
         grenade_number = 3;
@@ -86,8 +86,8 @@ public class PlayerShooting : MonoBehaviour
             gunClone[i] = Instantiate(guns[i], gunInst.position, gunInst.rotation);
             gunClone[i].transform.parent = gunInst;
             gunScript = gunClone[i].GetComponent<GunScript>();
-            ammoInCurrentGun1[i] = gunScript.Current_ammo_inside_Magazine;
-            ammoInCurrentGun2[i] = gunScript.Total_bullet;
+            magazineAmmo[i] = gunScript.Current_ammo_inside_Magazine;
+            totalAmmo[i] = gunScript.Total_bullet;
             gunClone[i].SetActive(false);
         }
 
@@ -247,7 +247,7 @@ public class PlayerShooting : MonoBehaviour
                 }
                 else
                 {
-                    RayCast1();
+                    RayCast();
                 }  
             }
             else
@@ -370,7 +370,7 @@ public class PlayerShooting : MonoBehaviour
 
     }
 
-    void RayCast1()
+    void RayCast()
 	{
         float x = Screen.width / 2;
         float y = Screen.height / 2;
@@ -641,14 +641,14 @@ public class PlayerShooting : MonoBehaviour
         }
     }
 
-    public void setClipLevel(int postion, int x)
+    public void setClipLevel(int position, int x)
     {
-        gunClone[postion].GetComponent<GunScript>().setClipLevel(x);
+        gunClone[position].GetComponent<GunScript>().setClipLevel(x);
     }
 
-    public void setReloadLevel(int positon, int x)
+    public void setReloadLevel(int position, int x)
     {
-        gunClone[positon].GetComponent<GunScript>().setReloadLevel(x);
+        gunClone[position].GetComponent<GunScript>().setReloadLevel(x);
     }
 
     public void setFireLevel(int position, int x)

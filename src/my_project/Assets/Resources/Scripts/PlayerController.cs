@@ -14,7 +14,7 @@ public class PlayerController : MonoBehaviour
    bool canRun;
 
    float verticalRotation = 0;
-   float t;
+   float stepTimer;
    float upDownRange = 45.0f;
    float verticalVelocity = 0.0f;
    float jumpSpeed =1.2f;
@@ -117,9 +117,9 @@ public class PlayerController : MonoBehaviour
             if(walk){
                 verticalVelocity = jumpSpeed;
                 walk = false;
-                    t=0;
+                    stepTimer=0;
                     if (Input.GetAxis("Fire3") > 0 && Input.GetAxis("Vertical") > 0 && canRun){
-                       t = 0.4f;
+                       stepTimer = 0.4f;
                    }
                    playerAudio.clip = walkAudio;
                    playerAudio.Play();
@@ -127,8 +127,8 @@ public class PlayerController : MonoBehaviour
             }
         }
         
-        t += Time.deltaTime;
-        if (t >= 0.8f){
+        stepTimer += Time.deltaTime;
+        if (stepTimer >= 0.8f){
             walk = true;
         }
 

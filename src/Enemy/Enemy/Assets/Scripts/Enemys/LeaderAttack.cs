@@ -14,7 +14,7 @@ public class LeaderAttack : MonoBehaviour
 
 
     public float forceStrength;
-    CharacterController CharacterContoller;
+    CharacterController characterController;
     Transform direction;
     float knockBackTimer;
     bool knockBack;
@@ -26,7 +26,7 @@ public class LeaderAttack : MonoBehaviour
         Buff.Stop();
         anim = GetComponent<Animator>();
         sound = GetComponent<AudioSource>();
-        CharacterContoller = GameObject.FindGameObjectWithTag("Player1").GetComponentInParent<CharacterController>();
+        characterController = GameObject.FindGameObjectWithTag("Player1").GetComponentInParent<CharacterController>();
     }
 
     // Update is called once per frame
@@ -119,6 +119,6 @@ public class LeaderAttack : MonoBehaviour
         yield return new WaitForSeconds(0.25f);
 
         knockBackTimer -= Time.deltaTime;
-        CharacterContoller.SimpleMove(direction.forward * forceStrength);
+        characterController.SimpleMove(direction.forward * forceStrength);
     }
 }

@@ -15,7 +15,7 @@ public class SonicDamage : MonoBehaviour
 
 
     public float forceStrength;
-    CharacterController CharacterContoller;
+    CharacterController characterController;
     Transform direction;
     float knockBackTimer;
     bool knockBack;
@@ -27,7 +27,7 @@ public class SonicDamage : MonoBehaviour
         player = GameObject.FindGameObjectWithTag("Player");
         pH = player.GetComponent<PlayerHealth>();
 
-        CharacterContoller = player.GetComponentInParent<CharacterController>();
+        characterController = player.GetComponentInParent<CharacterController>();
     }
 
     void Update()
@@ -48,7 +48,7 @@ public class SonicDamage : MonoBehaviour
         if (knockBack == true)
         {
             knockBackTimer -= Time.deltaTime;
-            CharacterContoller.SimpleMove(direction.forward * forceStrength);
+            characterController.SimpleMove(direction.forward * forceStrength);
         }
 
         if (knockBackTimer <= 0f)
