@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public class PauseScript : MonoBehaviour
 {
@@ -19,8 +20,8 @@ public class PauseScript : MonoBehaviour
     private bool workshop = false;
     private bool newBack = false;
     private bool controls = false;
-    private UnityEngine.UI.Text exp;
-    private UnityEngine.UI.Text materials;
+    private Text exp;
+    private Text materials;
     private bool pressE = false;
     private bool stepE = false;
 

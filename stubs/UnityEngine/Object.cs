@@ -86,7 +86,6 @@ namespace UnityEngine
 
         void Attach(Component c) { c.gameObject = this; components.Add(c); }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) { active = value; }

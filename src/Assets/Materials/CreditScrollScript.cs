@@ -17,7 +17,7 @@ public class CreditScrollScript : MonoBehaviour
     {
         if (creditsCanvas.isActiveAndEnabled)
         {
-            RectTransform creditPosition = (credits.GetComponent<RectTransform>());
+            RectTransform creditPosition = credits.GetComponent<RectTransform>();
             creditPosition.position = creditPosition.position + new Vector3 (0f,0.5f,0f);
         }
         else

@@ -16,14 +16,14 @@ public class LoadingSystem : MonoBehaviour
     {
         player = GameObject.FindGameObjectWithTag("Player1");
 
-        room[(PlayerPrefs.GetInt("RM"))].gameObject.SetActive(true);
-        player.transform.position = pos[(PlayerPrefs.GetInt("RM"))].transform.position;
-        player.transform.rotation = pos[(PlayerPrefs.GetInt("RM"))].transform.rotation;
+        room[PlayerPrefs.GetInt("RM")].SetActive(true);
+        player.transform.position = pos[PlayerPrefs.GetInt("RM")].transform.position;
+        player.transform.rotation = pos[PlayerPrefs.GetInt("RM")].transform.rotation;
         if (PlayerPrefs.GetInt("RM") != 0)
         {
-            health = player.gameObject.GetComponentInChildren<PlayerHealth>();
-            controller = player.gameObject.GetComponentInChildren<PlayerController>();
-            Guns = player.gameObject.GetComponentInChildren<PlayerShooting>();
+            health = player.GetComponentInChildren<PlayerHealth>();
+            controller = player.GetComponentInChildren<PlayerController>();
+            Guns = player.GetComponentInChildren<PlayerShooting>();
 
             if (PlayerPrefs.GetInt("KGet") == 1)
             {

@@ -72,7 +72,7 @@ public class SpitAttack : MonoBehaviour
         {
 
             isBuffed = false;
-            attack.gameObject.GetComponent<AcidDamage>().AiDamage = attack.gameObject.GetComponent<AcidDamage>().AiDamage / 2;
+            attack.GetComponent<AcidDamage>().AiDamage = attack.GetComponent<AcidDamage>().AiDamage / 2;
             nav.speed = nav.speed - 2;
             Buff.Stop();
             
@@ -115,7 +115,7 @@ public class SpitAttack : MonoBehaviour
         buffTimer = 20f;
         isBuffed = true;
         Buff.Play();
-        attack.gameObject.GetComponent<AcidDamage>().AiDamage = attack.gameObject.GetComponent<AcidDamage>().AiDamage * 2;
+        attack.GetComponent<AcidDamage>().AiDamage = attack.GetComponent<AcidDamage>().AiDamage * 2;
         nav.speed = nav.speed + 2;
 
     }

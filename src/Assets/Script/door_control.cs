@@ -51,7 +51,7 @@ public class door_control : MonoBehaviour
             {
                 audioSource.clip = locked;
                 audioSource.Play();
-                text.text = ("Key required");
+                text.text = "Key required";
             }
         }
     }
@@ -63,13 +63,13 @@ public class door_control : MonoBehaviour
             text.gameObject.SetActive(true);
             if (other.gameObject.tag == "Player1" && other.GetComponent<Player_Inventory>().GetKey_Get())
             {
-                text.text = ("Press [E] to open");
+                text.text = "Press [E] to open";
                 if (stepE)
                 {
                     open_the_door = true;
                     audioSource.clip = open;
                     audioSource.Play();
-                    text.text = ("Door opened");
+                    text.text = "Door opened";
                     other.GetComponent<Player_Inventory>().SetKey_Get(false);
                 }
             }

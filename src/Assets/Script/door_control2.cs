@@ -42,7 +42,7 @@ public class door_control2 : MonoBehaviour
     {
         if (!open_the_door && other.tag == "Player1"  && !other.GetComponent<Player_Inventory>().GetKey_Get())
         {
-            text.text = ("Key required");
+            text.text = "Key required";
             text.gameObject.SetActive(true);
         }
     }
@@ -52,11 +52,11 @@ public class door_control2 : MonoBehaviour
         if (!open_the_door && other.tag == "Player1" && other.GetComponent<Player_Inventory>().GetKey_Get())
         {
             text.gameObject.SetActive(true);
-            text.text = ("Press [E] to open");
+            text.text = "Press [E] to open";
             if (stepE)
             {
                 open_the_door = true;
-                text.text = ("Door opened");
+                text.text = "Door opened";
                 other.GetComponent<Player_Inventory>().SetKey_Get(false);
             }
         }

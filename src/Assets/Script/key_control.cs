@@ -32,13 +32,13 @@ public class key_control : MonoBehaviour
             text.gameObject.SetActive(true);
             if (!other.GetComponent<Player_Inventory>().GetKey_Get())
             {
-                text.text = ("Press [E] to grab the key");
+                text.text = "Press [E] to grab the key";
                 if (stepE)
                 {
                     other.gameObject.GetComponent<Player_Inventory>().SetKey_Get(true);
-                    Key.gameObject.SetActive(false);
+                    Key.SetActive(false);
                     GetComponent<AudioSource>().Play();
-                    text.text = ("You got the Key");
+                    text.text = "You got the Key";
                 }
             }
         }

@@ -252,6 +252,6 @@ public class GE_Elementals_Demo : MonoBehaviour
         {
             DestroyObject(m_CurrentParticle);
         }
-        m_CurrentParticle = Instantiate(m_CurrentCategory[m_CurrentParticleIndex]) as GameObject;
+        m_CurrentParticle = Instantiate(m_CurrentCategory[m_CurrentParticleIndex]);
     }
 }

@@ -34,7 +34,7 @@ public class PlayerShooting : MonoBehaviour
 
     float reloadTimer;
 
-    int mask = (1 << 9);
+    int mask = 1 << 9;
 
 
     GunScript gunScript;
@@ -189,7 +189,7 @@ public class PlayerShooting : MonoBehaviour
         }
         else if ((Input.mouseScrollDelta.y > 0.9 || Input.GetKeyDown(KeyCode.T)) && !isReloading && !isGranade && !isMelee && Input.GetAxis("Fire1") == 0)
 		{
-            gunClone[currGun].gameObject.SetActive(false);
+            gunClone[currGun].SetActive(false);
             currGun = (currGun + 1) % total_gun;
             gunClone[currGun].SetActive(true);
             if (gunClone[currGun].name == "Pistol(Clone)")
@@ -207,7 +207,7 @@ public class PlayerShooting : MonoBehaviour
         }
         else if (Input.mouseScrollDelta.y < -0.9 && !isReloading && !isGranade && !isMelee && Input.GetAxis("Fire1") == 0)
         {
-            gunClone[currGun].gameObject.SetActive(false);
+            gunClone[currGun].SetActive(false);
             if (currGun == 0)
                 currGun = total_gun - 1;
             else
@@ -278,7 +278,7 @@ public class PlayerShooting : MonoBehaviour
         }
         else if (!isReloading)
         {
-            if (!anim.GetCurrentAnimatorStateInfo(0).IsName("Idle") && !anim.GetCurrentAnimatorStateInfo(0).IsName("Pistol_idle") && shootTimer >0.2100f && !isGranade && !isMelee)
+            if (!anim.GetCurrentAnimatorStateInfo(0).IsName("Idle") && !anim.GetCurrentAnimatorStateInfo(0).IsName("Pistol_idle") && shootTimer >0.21f && !isGranade && !isMelee)
             {
                 anim.SetTrigger("Idle");
             }

@@ -125,7 +125,7 @@ public class GunScript : MonoBehaviour
 
     public void decreaseFireRate(){
         if (fireLevel==0){return;}
-        shooting_rate = shooting_rate + (shooting_rate*(0.25f));
+        shooting_rate = shooting_rate + (shooting_rate*0.25f);
         fireLevel--;
     }
 

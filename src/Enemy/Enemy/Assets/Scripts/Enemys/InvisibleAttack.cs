@@ -34,8 +34,8 @@ public class InvisibleAttack : MonoBehaviour
 
     public Material alpha;
 
-    UnityEngine.Color32 after;
-    UnityEngine.Color32 before;
+    Color32 after;
+    Color32 before;
 
     // Use this for initialization
     void Start()
@@ -48,8 +48,8 @@ public class InvisibleAttack : MonoBehaviour
         nav.speed = 0f;
         Invisible.Stop();
 
-        after = new UnityEngine.Color(1f, 1f, 1f, 0.1f);
-        before = new UnityEngine.Color(1f, 1f, 1f, 1f);
+        after = new Color(1f, 1f, 1f, 0.1f);
+        before = new Color(1f, 1f, 1f, 1f);
 
         alpha.shader = Shader.Find("Legacy Shaders/Transparent/Bumped Diffuse");
         alpha.color = before;

@@ -114,7 +114,7 @@ public class RangeAttack : MonoBehaviour
         if (buffTimer <= 0f && Buff.isPlaying == true)
         {
             isBuffed = false;
-            attack.gameObject.GetComponent<FireBall>().AiDamage /= 2;
+            attack.GetComponent<FireBall>().AiDamage /= 2;
             nav.speed -= 2;
             Buff.Stop();
         }
@@ -145,7 +145,7 @@ public class RangeAttack : MonoBehaviour
         buffTimer = 20.0f;
         isBuffed = true;
         Buff.Play();
-        attack.gameObject.GetComponent<FireBall>().AiDamage *= 2;
+        attack.GetComponent<FireBall>().AiDamage *= 2;
         nav.speed += 2;
     }
 }

@@ -68,7 +68,7 @@ public class RoarAttack : MonoBehaviour
         if (buffTimer <= 0f && Buff.isPlaying == true)
         {
             isBuffed = false;
-            attack.gameObject.GetComponent<SonicDamage>().AiDamage /= 2f;
+            attack.GetComponent<SonicDamage>().AiDamage /= 2f;
             nav.speed -= 2;
             Buff.Stop();
         }
@@ -128,7 +128,7 @@ public class RoarAttack : MonoBehaviour
         buffTimer = 20f;
         isBuffed = true;
         Buff.Play();
-        attack.gameObject.GetComponent<SonicDamage>().AiDamage *= 2f;
+        attack.GetComponent<SonicDamage>().AiDamage *= 2f;
         nav.speed += 2f;
     }
 }
