@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// Jobs 4 to 7: moving, shooting, grenades and melee.
+// Moving, shooting, grenades and melee.
 public class CombatTests
 {
     [Fact]

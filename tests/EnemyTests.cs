@@ -3,7 +3,7 @@ using UnityEngine.AI;
 using Xunit;
 using static Play;
 
-// Jobs 18 and 19: the enemies and the boss.
+// The enemies and the boss.
 public class EnemyTests
 {
     [Theory]

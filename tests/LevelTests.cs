@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Jobs 14 to 20: keys and doors, saving, the level's machinery, the spawner, enemies, the boss, camera and effects.
+// Keys and doors, saving, the level's machinery, the spawner, enemies, the boss, camera and effects.
 public class LevelTests
 {
     [Fact]

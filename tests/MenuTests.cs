@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Jobs 1 to 3 and 21: the menus, the settings, the credits and the effects browser.
+// The menus, the settings, the credits and the effects browser.
 public class MenuTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Jobs 8 to 13: health, ammo, materials, pause, the ability tree and the workshop.
+// Health, ammo, materials, pause, the ability tree and the workshop.
 public class PlayerTests
 {
     [Fact]
